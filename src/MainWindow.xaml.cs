@@ -211,7 +211,7 @@ namespace Sticky_Notes
             if (listView.SelectedIndex > -1)
             {
                 //الحصول على الملاحظة المحددة
-                TableSticky_Note selectedNote = listStickyNotes[listView.SelectedIndex];
+                TableSticky_Note selectedNote = (TableSticky_Note)listView.SelectedItem;
                 // Clearing the selection first hides the copy and remove buttons before the item
                 // leaves the list.
                 listView.SelectedIndex = -1;
@@ -277,7 +277,7 @@ namespace Sticky_Notes
             // Double-clicking empty space leaves no selection, so the index is -1.
             if (index < 0)
                 return;
-            TableSticky_Note noteToView = listStickyNotes[index];
+            TableSticky_Note noteToView = (TableSticky_Note)listView.SelectedItem;
 
 
             //إمكانية فتح عدة ملاحظات في نفس الوقت
