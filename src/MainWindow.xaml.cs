@@ -155,8 +155,8 @@ namespace Sticky_Notes
             var row = entities.TableSticky_Note.Single(x => x.Id == note.Id);
             if (row != null)
             {
-                // Checked and Unchecked both route here, so the box's current state is written
-                // rather than toggled.
+                // The click has already toggled the box, which shows isPinned, so the box's
+                // current state is written rather than toggled.
                 row.isPinned = (bool)chk.IsChecked;
                 entities.SaveChanges();
             }
