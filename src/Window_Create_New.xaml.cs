@@ -128,6 +128,9 @@ namespace Sticky_Notes
 
 
                 Bitmap bitmap = new Bitmap(memories);
+                // Nothing reads the BMP copy, so its GDI+ handle and stream are released at once.
+                bitmap.Dispose();
+                memories.Dispose();
 
 
 
