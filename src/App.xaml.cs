@@ -8,7 +8,8 @@ namespace Sticky_Notes
     /// </summary>
     public partial class App : Application
     {
-        public static int OpenWindowsCount { get; set; }
+        // A field, so the window threads can change it with Interlocked.
+        public static int OpenWindowsCount;
 
         protected override void OnStartup(StartupEventArgs e)
         {

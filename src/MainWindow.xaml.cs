@@ -289,9 +289,11 @@ namespace Sticky_Notes
                 Windows.Window_ShowView windowShowView = new Windows.Window_ShowView(noteToView);
 
                 //let MainWindow know that contains many windows
-                App.OpenWindowsCount++; 
+                Interlocked.Increment(ref App.OpenWindowsCount);
                 // AnyWindow_Closed runs on this note's own thread when the window closes.
                 windowShowView.Closed += this.AnyWindow_Closed; //بحاجة ليعر النافذة الرئيسية أن عدد الملاحظات المفتوحة قد قل
+                // Once the window is closed its dispatcher stops, so this thread ends.
+                windowShowView.Closed += (s, args) => windowShowView.Dispatcher.BeginInvokeShutdown(System.Windows.Threading.DispatcherPriority.Background);
                 // Dispatcher.Run below blocks this thread and pumps messages until its dispatcher
                 // shuts down, which keeps the window alive.
                 windowShowView.Show();
@@ -316,10 +318,9 @@ namespace Sticky_Notes
         /// </summary>
         public void AnyWindow_Closed(object sender, EventArgs e)
         {
-            // called when window closed
-            App.OpenWindowsCount--;
-
-            if (App.OpenWindowsCount == 0)
+            // called when window closed; the windows close on their own threads, so the count
+            // changes atomically
+            if (Interlocked.Decrement(ref App.OpenWindowsCount) == 0)
             {
                 Environment.Exit(System.Environment.ExitCode);
             }
