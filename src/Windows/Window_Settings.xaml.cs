@@ -59,6 +59,7 @@ namespace Sticky_Notes.Windows
             }
             // A single SaveChanges sends all the deletes, and on an empty table it sends none.
             database.SaveChanges();
+            database.Dispose();
             Notification.Wpf.NotificationManager n = new Notification.Wpf.NotificationManager();
             n.Show("Notification", "All Notes has been deleted");
             // True makes MainWindow reload its list; closing the window any other way skips the
