@@ -89,12 +89,12 @@ namespace Sticky_Notes
             listStickyNotes.Clear();
 
             //جلب البيانات من قاعدة البيانات وترتيبها بحيث تظهر الملاحظات المثبتة أولاً
-            var ss = entities.TableSticky_Note.OrderByDescending(x => x.isPinned);
+            var notes = entities.TableSticky_Note.OrderByDescending(x => x.isPinned);
             // Each enumeration queries the database again, and rows already tracked by entities
             // come back as the same instances.
-            foreach (TableSticky_Note s in ss)
+            foreach (TableSticky_Note note in notes)
             {
-                listStickyNotes.Add(s);
+                listStickyNotes.Add(note);
             }
 
             //نظهر مربع فارغ في حال كانت لا توجد أي بيانات
