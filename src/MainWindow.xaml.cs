@@ -52,7 +52,7 @@ namespace Sticky_Notes
             InitializeComponent();
 
             // Closing the main window goes through the same counter as the note windows.
-            this.Closed += new System.EventHandler(AnyWindow_Closed);
+            this.Closed += AnyWindow_Closed;
 
             listView = Sticky_Notes_List_View;
 
@@ -273,9 +273,8 @@ namespace Sticky_Notes
         private void Sticky_Notes_List_View_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             //الحصول على الملاحظة
-            int index = listView.SelectedIndex;
             // Double-clicking empty space leaves no selection, so the index is -1.
-            if (index < 0)
+            if (listView.SelectedIndex < 0)
                 return;
             TableSticky_Note noteToView = (TableSticky_Note)listView.SelectedItem;
 

@@ -136,7 +136,7 @@ namespace Sticky_Notes
 
                 // Stored as PNG bytes, which the Image binding in MainWindow's list decodes back
                 // into a picture.
-                mainNote.ink_canvas = ((BitmapSourceToByteArray(rtb)));
+                mainNote.ink_canvas = BitmapSourceToByteArray(rtb);
 
 
             }
